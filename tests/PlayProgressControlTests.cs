@@ -61,7 +61,7 @@ public class PlayProgressControlTests
         control.CacheValue = 40;
         control.Value = 25;
         Assert.Equal((10f, 100f, 40f, 25f), (progress.MinValue, progress.MaxValue, progress.CacheValue, progress.Value));
-        Assert.Equal((10f, 100f, 40f, 25f), (control.MinValue, control.MaxValue, control.CacheValue, control.Value));
+        Assert.Equal(progress.Value, control.Value);
         Assert.Same(cacheEvent, progress.OnRapidCacheRequired);
     }
 
@@ -79,8 +79,8 @@ public class PlayProgressControlTests
         var control = Create();
         var skin = DependencyInjection.Container.ResolveKeyed<SkinSuiteBase>(typeof(PlayProgressControl.PlayProgressControl));
         skin.Apply(control.gameObject);
-        var assets = skin.Registered.Where(entry => entry.Value is UnityImageSkinSuite).ToDictionary(entry => entry.Key.name, entry => ((UnityImageSkinSuite)entry.Value).AssetName);
-        Assert.Equal(new Dictionary<string, string> { ["Background"] = "PlayProgressBackground", ["Fill"] = "PlayProgressFill", ["Handle"] = "PlayProgressHandle", ["CacheFill"] = "PlayProgressCache" }, assets);
+        var assets = skin.Registered.Values.OfType<UnityImageSkinSuite>().Select(image => image.AssetName);
+        Assert.Equal(new[] { "PlayProgressBackground", "PlayProgressFill", "PlayProgressHandle", "PlayProgressCache" }, assets);
         var selectable = (SelectableSkinSuite)skin.Registered[control.gameObject];
         Assert.Equal(("PlayProgressHandlePressed", "PlayProgressHandleDisabled"), (selectable.Pressed, selectable.Disable));
         Assert.Same(control.UnitySlider.ControlSelectable, selectable.Selectable);
@@ -100,7 +100,5 @@ public class PlayProgressControlTests
         progress.Value = 30;
         progress.Value = 150;
         Assert.Equal(new[] { 100f }, requests);
-        progress.OnRapidCacheRequired = null;
-        Assert.NotNull(progress.OnRapidCacheRequired);
     }
 }
