@@ -51,10 +51,10 @@ namespace PlayProgressControl
             var sliderControl = factory.Mount(controlTemplate);
             Transform transform = controlTemplate.transform.Find("Fill Area/CacheFill");
             var cacheControl = MountImage(transform.gameObject);
-            var playProgrogressControl = controlTemplate.AddComponentAndInitialize<PlayProgressControl>();
-            playProgrogressControl.CacheControl = cacheControl as UnityImage.UnityImage;
-            playProgrogressControl.UnitySlider = sliderControl as UnitySlider.UnitySlider;
-            return playProgrogressControl;
+            var playProgressControl = controlTemplate.AddComponentAndInitialize<PlayProgressControl>();
+            playProgressControl.CacheControl = cacheControl as UnityImage.UnityImage;
+            playProgressControl.UnitySlider = sliderControl as UnitySlider.UnitySlider;
+            return playProgressControl;
         }
 
         /// <summary>

@@ -36,7 +36,7 @@ namespace PlayProgressControl
                 throw new ArgumentException("target");
             }
            
-            var playProgrogressContol = target.GetComponent<PlayProgressControl>();
+            var playProgressControl = target.GetComponent<PlayProgressControl>();
             var backgroundTransform = target.transform.Find("Background");
             var fillTransform = target.transform.Find("Fill Area/Fill");
             var handleTransform = target.transform.Find("Handle Slide Area/Handle");
@@ -56,12 +56,12 @@ namespace PlayProgressControl
                 DefaultIdentifier = this.DefaultIdentifier,
                 AssetName = PlayProgressSkinDefine.HandleNormal,
             });
-            RegisterAsSkin(playProgrogressContol.CacheControl.gameObject, new UnityImageSkinSuite()
+            RegisterAsSkin(playProgressControl.CacheControl.gameObject, new UnityImageSkinSuite()
             {
                 DefaultIdentifier = this.DefaultIdentifier,
                 AssetName = PlayProgressSkinDefine.CacheNormal,
             });
-            RegisterAsSkin(playProgrogressContol.UnitySlider.gameObject, new SelectableSkinSuite(playProgrogressContol.UnitySlider.ControlSelectable)
+            RegisterAsSkin(playProgressControl.UnitySlider.gameObject, new SelectableSkinSuite(playProgressControl.UnitySlider.ControlSelectable)
             {
                 DefaultIdentifier =this.DefaultIdentifier,
                 Highlight = PlayProgressSkinDefine.HandlePressed,
