@@ -29,7 +29,7 @@ namespace PlayProgressControl
         /// </summary>
         public UnitySlider.UnitySlider UnitySlider;
 
-        private OwnBuilt.UI.PlayProgress _playProgress;
+        private PlayProgress _playProgress;
 
         /// <summary>
         /// 实际缓存值

@@ -13,9 +13,9 @@ namespace PlayProgressControl
     [RegisterAttribute(typeof(IControlFactory), "PlayProgressControl")]
     public class PlayProgressControlFactory:IControlFactory
     {
-        private readonly OwnBuilt.UI.IResources _resources;
+        private readonly IResources _resources;
 
-        public PlayProgressControlFactory(OwnBuilt.UI.IResources resources)
+        public PlayProgressControlFactory(IResources resources)
         {
             if (resources == null)
             {
